@@ -8,6 +8,7 @@ namespace MiniIMU
     {
         private delegate void DecodeData(byte[] byteTemp);
         private DecodeData Update;
+        private int iTick = 0;
         public DataSimulator()
         {
             InitializeComponent();
@@ -22,6 +23,19 @@ namespace MiniIMU
               // The timer is enabled at design time, so this handler runs from the moment the form
               // is created.
               short[] sRegDataTemp = new short[4];
+              // Roll, pitch and yaw turn by about 1, 0.5 and 2 degrees a tick; the fourth value is the version.
+              iTick++;
+              sRegDataTemp[0] = (short)(iTick * 182);
+              sRegDataTemp[1] = (short)(iTick * 91);
+              sRegDataTemp[2] = (short)(iTick * 364);
+              byte[] byteTemp = new byte[11];
+              byteTemp[0] = 0x55;
+              byteTemp[1] = 0x53;
+              for (int i = 0; i < 4; i++)
+                  BitConverter.GetBytes(sRegDataTemp[i]).CopyTo(byteTemp, 2 + i * 2);
+              byteTemp[10] = MiniIMU.Public.Common.GetCheckSum(byteTemp, 10);
+              Update = new DecodeData(frmMain.DecodeData);
+              Update(byteTemp);
           }
 
         private void DataSimulator_Load(object sender, EventArgs e)

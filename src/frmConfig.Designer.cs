@@ -1,5 +1,6 @@
 using DataTypeEnum;
 using ISerialPort;
+using MiniIMU.Other;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -50,6 +51,7 @@ namespace MiniIMU
 					panel1.Controls.Add(userWT31);
 					userWT31.Dock = DockStyle.Fill;
 					interfaceModular = userWT31;
+					userWT31.ChangeStatu += new UserWT31.StatuBarHandler(ChangeStatu);
 					break;
 				case TypeEnum.ModelType.Modbus:
 					UserModbus userModbus = new UserModbus(sDeviceNo);
@@ -60,12 +62,12 @@ namespace MiniIMU
 					userModbus.ChangeStatu += new UserModbus.StatuBarHandler(ChangeStatu);
 					break;
 				default:
-					UserNormal userNormal = new UserNormal(sDeviceNo);
+					WT101 userNormal = new WT101(sDeviceNo);
 					userNormal.Visible = true;
 					panel1.Controls.Add(userNormal);
 					userNormal.Dock = DockStyle.Fill;
 					interfaceModular = userNormal;
-					userNormal.ChangeStatu += new UserNormal.StatuBarHandler(ChangeStatu);
+					userNormal.ChangeStatu += new WT101.StatuBarHandler(ChangeStatu);
 					break;
 			}
 		}
@@ -81,7 +83,7 @@ namespace MiniIMU
 		private void frmConfig_Load(object sender, EventArgs e)
 		{
 			this.Icon = MiniIMU.Public.Common.ModularIco;
-			int height = interfaceModular.UserControlHeghit;
+			int height = interfaceModular.get_UserControlHeghit();
 			if (height > panel1.Height)
 			{
 				height += statusStrip1.Height;
@@ -89,6 +91,11 @@ namespace MiniIMU
 				height += panel1.Top + 10;
 				this.Height = height;
 			}
+		}
+
+		private void frmConfig_Shown(object sender, EventArgs e)
+		{
+			interfaceModular.ReadConfig();
 		}
 
 		private void ChangeStatu(byte code, string msg)
@@ -159,6 +166,7 @@ namespace MiniIMU
 			base.Activated += new System.EventHandler(frmConfig_Activated);
 			base.Deactivate += new System.EventHandler(frmConfig_Deactivate);
 			base.Load += new System.EventHandler(frmConfig_Load);
+			base.Shown += new System.EventHandler(frmConfig_Shown);
 			this.statusStrip1.ResumeLayout(false);
 			this.statusStrip1.PerformLayout();
 			base.ResumeLayout(false);

@@ -1,6 +1,7 @@
 using DataTypeEnum;
 using MiniIMU.Public;
 using SensorAgreement;
+using SerialPortProtocol;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -124,8 +125,8 @@ namespace MiniIMU.Other
         }
 
         /// <summary>
-        /// Runs on the serial worker thread, not the UI thread, so the buffer and counters are
-        /// shared with timerChange_Tick without locking.
+        /// Runs on the serial worker thread where DataReceived is raised, and at the start of each
+        /// timerChange tick, since Mono never raises DataReceived.
         /// </summary>
         private void DataReceived(object sender, EventArgs e)
         {
@@ -279,6 +280,7 @@ namespace MiniIMU.Other
         {
             try
             {
+                DataReceived(com, e);
                 if (bolExit)
                 {
                     timerChange.Enabled = false;

@@ -365,7 +365,6 @@ namespace MiniIMU.Other
             if (AgreementType == 2)
             {
                 bytedata = clsModbus.get_ModbusReadReg(setAddr, regno, (ushort)ReadRegisterCount, ReadCommand);
-                WriteData(bytedata);
             }
             else
             {
@@ -466,6 +465,7 @@ namespace MiniIMU.Other
         private void Develop_FormClosed(object sender, FormClosedEventArgs e)
         {
             timerRead.Enabled = false;
+            Common.comProtocol.RawDataEvent(false);
             // Sends later settings reads back to the main configuration file, since this form
             // switched the shared INI helper to the register file.
             ReadWriteInI.Init(Application.StartupPath + "\\ini\\Config.ini");

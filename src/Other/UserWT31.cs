@@ -19,11 +19,16 @@ namespace MiniIMU.Other
         }
 
         /// <summary>
-        /// Reads nothing from the device; it only posts a welcome status. ChangeStatu must have a
-        /// subscriber, because raising an event with none throws.
+        /// Reads RRATE, BAUD and the filter parameter while bReading keeps the change handlers from
+        /// writing them back, then posts a welcome status. ChangeStatu must have a subscriber,
+        /// because raising an event with none throws.
         /// </summary>
         public void ReadConfig()
         {
+            bReading = true;
+            Common.ReadConfig(new ushort[] { (ushort)Reg.RRATE, (ushort)Reg.FILTERPARAM }, sDeviceNo);
+            Common.DelayTimes(1000);
+            bReading = false;
             ChangeStatu(2, "Welcome!");
         }
 
@@ -61,10 +66,10 @@ namespace MiniIMU.Other
             switch ((Reg)Addr)
             {
                 case Reg.BAUD:
-                    // The bounds check stops an unexpected register value from throwing when it is
-                    // assigned to SelectedIndex.
-                    if (sData >= 0 && sData < cmbBaudWT31.Items.Count)
-                        cmbBaudWT31.SelectedIndex = sData;
+                    // The box holds 9600 (BAUD 2) and 115200 (BAUD 6), as cmbBaudWT31_SelectedIndexChanged
+                    // writes them; other values leave it as it is.
+                    if (sData == 2 || sData == 6)
+                        cmbBaudWT31.SelectedIndex = sData == 2 ? 0 : 1;
                     break;
                 case Reg.RRATE:
                     if (sData >= 0 && sData < cmbRateWT31.Items.Count)
