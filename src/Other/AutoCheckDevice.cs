@@ -102,7 +102,6 @@ namespace MiniIMU.Other
                 this.com.Parity = Parity.None;
                 this.com.WriteTimeout = 6000;
                 this.com.ReadTimeout = 3000;
-                this.com.ReceivedBytesThreshold = 1;
                 this.com.DataReceived += DataReceived;
                 com.Open();
 
@@ -198,7 +197,7 @@ namespace MiniIMU.Other
                             }
 
                             Console.WriteLine("$$$$$$$$$$$$$$$$$$$$$$" + ArrReturnlst.Count);
-                            if (ArrReturnlst.Count >= (ArrReturnlst[2] + 5))
+                            if (ArrReturnlst.Count >= 3 && ArrReturnlst.Count >= (ArrReturnlst[2] + 5))
                             {
                                 byte[] bbuf = ArrReturnlst.ToArray();
                                 if (clsModbus.ModbusMsgCheck(bbuf))

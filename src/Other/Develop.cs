@@ -72,11 +72,13 @@ namespace MiniIMU.Other
                     else if (lstAceptByte.Count == 2)
                     {
                         // Only function 0x03 replies are accepted; on a mismatch the first byte is
-                        // dropped and the second is kept, so it can be tested as a new address
-                        // byte on the next pass.
+                        // dropped and the second is kept only if it can be a new address byte, so
+                        // the 0x06 echo of a write is skipped.
                         if (lstAceptByte[1] != 0x03)
                         {
                             lstAceptByte.RemoveAt(0);
+                            if (lstAceptByte[0] != setAddr)
+                                lstAceptByte.Clear();
                         }
 
                     }

@@ -48,8 +48,17 @@ namespace SensorStandIn
         {
             lock (output)
             {
-                output.Write(data, 0, data.Length);
-                output.Flush();
+                if (!output.CanWrite)
+                    return;
+                try
+                {
+                    output.Write(data, 0, data.Length);
+                    output.Flush();
+                }
+                catch (IOException)
+                {
+                    output.Close();
+                }
             }
         }
 
@@ -174,7 +183,8 @@ namespace SensorStandIn
         private void StreamFrames()
         {
             bool sentOnce = false;
-            while (true)
+            // Ends when the pty is gone.
+            while (output.CanWrite)
             {
                 // RRATE 0-11 streams at its rate, 12 sends once, 13 (none) sends nothing.
                 int rrate = Regs[0x03];
