@@ -91,6 +91,10 @@ namespace MiniIMU.Other
         /// </summary>
         private void tmrCheckTick()
         {
+            // Under Mono, Load can run before the handle records its thread, and Invoke would then
+            // run the probes on this thread, whose timers never tick.
+            while (!this.InvokeRequired)
+                Thread.Sleep(10);
             while (!this.bolExit)
             {
                 // Until 30 s, ports are scanned. From 30 to 35 s the failure text is shown. After
