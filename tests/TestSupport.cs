@@ -40,6 +40,8 @@ namespace MiniIMU.Tests
         {
             socat.Kill();
             socat.WaitForExit();
+            File.Delete(Port);
+            File.Delete(FarEnd);
         }
     }
 
