@@ -66,6 +66,8 @@ namespace MiniIMU.Tests
                     UI.Get<TextBox>(panel, "txtStaticTh").Text = "55";
                     UI.Get<TextBox>(panel, "txtTriggerTimes").Text = "";
                     UI.Click(panel, "btnParmSetUp_Click");
+                    Common.DelayTimes(300);
+                    Assert.Equal(0, link.Sensor.Regs[(int)Reg.CALSTATICTHRESHOLD]);
                     UI.Get<TextBox>(panel, "txtTriggerTimes").Text = "7";
                     UI.Click(panel, "btnParmSetUp_Click");
                     Assert.True(UI.WaitFor(() => link.Sensor.Regs[(int)Reg.CALSTATICTHRESHOLD] == 55 && link.Sensor.Regs[(int)Reg.CALTRIGGERTIMES] == 7));
