@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -187,7 +188,7 @@ namespace MiniIMU.Tests
                     UI.Click(develop, "listViewData_Click");
                     Assert.True(UI.WaitFor(() => list.Items[(int)Reg.Roll].SubItems[4].Text.EndsWith(" deg")));
                     double shown = double.Parse(list.Items[(int)Reg.Roll].SubItems[4].Text.Split(' ')[0]);
-                    Assert.Equal(short.Parse(list.Items[(int)Reg.Roll].SubItems[2].Text) / 32768.0 * 180, shown, 2);
+                    Assert.Equal(short.Parse(list.Items[(int)Reg.Roll].SubItems[2].Text) / 32768.0 * 180, shown, 0.01);
 
                     UI.Get<ComboBox>(develop, "cmbRegister").SelectedIndex = (int)Reg.CALSTATICTHRESHOLD;
                     UI.Get<TextBox>(develop, "txtValue").Text = "40000";
@@ -198,14 +199,28 @@ namespace MiniIMU.Tests
                     Assert.True(UI.WaitFor(() => list.Items[(int)Reg.CALSTATICTHRESHOLD].SubItems[2].Text == "1234"));
                     Assert.Equal(1234, link.Sensor.Regs[(int)Reg.CALSTATICTHRESHOLD]);
 
+                    // The loop on Yaw shows Yaw moving and TEMP (the row after it) only at the stand-in's 2500.
                     list.Items[(int)Reg.Yaw].Selected = true;
                     UI.Click(develop, "listViewData_Click");
                     UI.Click(develop, "btnLoopRead_Click");
                     string yaw = null;
+                    HashSet<string> temps = new HashSet<string>();
                     Assert.True(UI.WaitFor(() => (yaw = list.Items[(int)Reg.Yaw].SubItems[2].Text) != ""));
+                    UI.WaitFor(() => { temps.Add(list.Items[(int)Reg.TEMP].SubItems[2].Text); return false; }, 1500);
                     Assert.True(UI.WaitFor(() => list.Items[(int)Reg.Yaw].SubItems[2].Text != yaw));
-                    UI.Click(develop, "btnLoopRead_Click");
-                    Assert.Equal("Loop Read", UI.Get<Button>(develop, "btnLoopRead").Text);
+                    Assert.Equal(new[] { "2500" }, temps);
+
+                    // Stop Read clicked while a poll is under way runs inside the tick's DoEvents; no read follows it.
+                    Timer timer = UI.Get<Timer>(develop, "timerRead");
+                    EventHandler tick = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), develop, "timerRead_Tick");
+                    timer.Tick -= tick;
+                    timer.Tick += (s, e) => develop.BeginInvoke((Action)(() => UI.Click(develop, "btnLoopRead_Click")));
+                    timer.Tick += tick;
+                    Assert.True(UI.WaitFor(() => UI.Get<Button>(develop, "btnLoopRead").Text == "Loop Read"));
+                    Common.DelayTimes(300);
+                    int reads = link.Reads;
+                    Common.DelayTimes(1000);
+                    Assert.Equal(reads, link.Reads);
                     develop.Close();
                     Assert.False(UI.Get<bool>(Common.comProtocol, "bolRawData"));
                     main.Close();

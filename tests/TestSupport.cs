@@ -24,6 +24,19 @@ namespace MiniIMU.Tests
         private const string FarEnd = "/tmp/ttyT8";
         public Sensor Sensor;
         private Process socat;
+        private TextWriter console = Console.Out;
+        private StringWriter log = new StringWriter();
+        private TextWriter logWriter;
+
+        /// <summary>The register reads (FF AA 27) that have reached the stand-in, from the lines it prints.</summary>
+        public int Reads
+        {
+            get
+            {
+                lock (logWriter)
+                    return log.ToString().Split('\n').Count(l => l.StartsWith("< FF AA 27"));
+            }
+        }
 
         public SensorLink(string mode = "normal")
         {
@@ -32,12 +45,15 @@ namespace MiniIMU.Tests
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + FarEnd) { UseShellExecute = false });
             while (!File.Exists(Port) || !File.Exists(FarEnd))
                 Thread.Sleep(20);
+            logWriter = TextWriter.Synchronized(log);
+            Console.SetOut(logWriter);
             Sensor = new Sensor(mode);
             new Thread(() => { try { Sensor.Run(FarEnd); } catch (Exception) { } }) { IsBackground = true }.Start();
         }
 
         public void Dispose()
         {
+            Console.SetOut(console);
             socat.Kill();
             socat.WaitForExit();
             File.Delete(Port);

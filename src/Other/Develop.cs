@@ -561,7 +561,8 @@ namespace MiniIMU.Other
                 readcomReg(0xFF);
             }
             Application.DoEvents();
-            timerRead.Enabled = true;
+            // A Stop click handled inside DoEvents has ended the loop; the timer then stays off.
+            timerRead.Enabled = bolLoop;
         }
 
         private void panel1_Paint(object sender, PaintEventArgs e)

@@ -19,6 +19,8 @@ namespace SensorStandIn
         private Stream output;
         private List<byte> buf = new List<byte>();
         private DateTime start = DateTime.Now;
+        // The last address of the program's register table (Reg); the sensor answers no read that starts past it.
+        private const int LastReg = 0x90;
         private static readonly double[] Rates = { 0.1, 0.2, 0.5, 1, 2, 5, 10, 20, 50, 100, 125, 200 };
 
         public Sensor(string mode)
@@ -92,7 +94,10 @@ namespace SensorStandIn
             buf.RemoveRange(0, 5);
             int s = value & 0xFF;
             if (addr == 0x27)
-                Send(Frame(0x5F, s, (s + 1) & 0xFF, (s + 2) & 0xFF, (s + 3) & 0xFF));
+            {
+                if (s <= LastReg)
+                    Send(Frame(0x5F, s, (s + 1) & 0xFF, (s + 2) & 0xFF, (s + 3) & 0xFF));
+            }
             else
                 Regs[addr] = value;
             return true;
@@ -119,6 +124,8 @@ namespace SensorStandIn
                 Regs[reg & 0xFF] = (short)value;
                 return true;
             }
+            if (reg > LastReg)
+                return true;
             List<byte> reply = new List<byte> { (byte)Regs[0x1A], 0x03, (byte)(value * 2) };
             for (int i = 0; i < value; i++)
             {
