@@ -93,13 +93,10 @@ namespace SensorStandIn
             Console.WriteLine("< " + Hex(buf.Take(5)));
             buf.RemoveRange(0, 5);
             int s = value & 0xFF;
-            if (addr == 0x27)
-            {
-                if (s <= LastReg)
-                    Send(Frame(0x5F, s, (s + 1) & 0xFF, (s + 2) & 0xFF, (s + 3) & 0xFF));
-            }
-            else
+            if (addr != 0x27)
                 Regs[addr] = value;
+            else if (s <= LastReg)
+                Send(Frame(0x5F, s, (s + 1) & 0xFF, (s + 2) & 0xFF, (s + 3) & 0xFF));
             return true;
         }
 
