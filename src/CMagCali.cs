@@ -90,10 +90,12 @@ namespace MiniIMU
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    // Each step moves a component by up to ±2.5.
-                    tempOffset[j] += (rnd.NextDouble() - 0.5) * 5;
-                    tempRange[j] += (rnd.NextDouble() - 0.5) * 5;
-                    if (bEclipseFit)
+                    // Each candidate moves a component of the best so far, starting from the
+                    // extremes estimate, by up to ±2.5.
+                    tempOffset[j] = hOffset[j] + (rnd.NextDouble() - 0.5) * 5;
+                    tempRange[j] = hRange[j] + (rnd.NextDouble() - 0.5) * 5;
+                    // In sphere mode every axis keeps one range.
+                    if (!bEclipseFit)
                         tempRange[j] = tempRange[0];
                 }
                 

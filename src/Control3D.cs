@@ -120,11 +120,16 @@ namespace MiniIMU
                 BitConverter.GetBytes(rot[1]).CopyTo(byIndex, byteTemp); byteTemp += 8;
                 BitConverter.GetBytes(rot[2]).CopyTo(byIndex, byteTemp); byteTemp += 8;
                 BitConverter.GetBytes(rot[3]).CopyTo(byIndex, byteTemp); byteTemp += 8;
-                if (udpRTISender != null)
-                    udpRTISender.SendRTIMessage(byIndex, byteTemp);//欧拉角转四元数作为RTI信号发送
-                // If sending throws, this line is skipped and bolUpdate stays true, so every later
-                // call returns early.
-                bolUpdate = false;
+                try
+                {
+                    if (udpRTISender != null)
+                        udpRTISender.SendRTIMessage(byIndex, byteTemp);//欧拉角转四元数作为RTI信号发送
+                }
+                finally
+                {
+                    // Cleared even when sending throws, so later calls are not skipped for good.
+                    bolUpdate = false;
+                }
             }));
 
         }

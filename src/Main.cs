@@ -17,7 +17,7 @@ namespace MiniIMU
         private HidProcess hidProcess = new HidProcess();
         private Modbus clsModbus = new Modbus();
         private List<byte> lstModbus = new List<byte>();
-        private double[] datas = new double[255];
+        private double[] datas = new double[256];
         private cSerialPort curPort = null;//当前打开的串口
         private string sDeviceNo = null;//当前设备
         private frmConfig frmConfig1;

@@ -14,7 +14,7 @@ namespace MiniIMU
         /// Raw value of every register, indexed by address; the 32-bit readings below are rebuilt
         /// from the two halves stored here.
         /// </summary>
-        public short[] sRegData = new short[255];//读的寄存器数据
+        public short[] sRegData = new short[256];//读的寄存器数据
         private short[] ChipTime = new short[7];//时间
         private double[] a = new double[3];            //Data Process: Acceleration (g)
         private double[] w = new double[3];            //Data Process: Angular velocity (degree/s)

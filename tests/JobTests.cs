@@ -69,6 +69,12 @@ namespace MiniIMU.Tests
                     UI.Click(panel, "btnParmSetUp_Click");
                     Common.DelayTimes(300);
                     Assert.Equal(0, link.Sensor.Regs[(int)Reg.CALSTATICTHRESHOLD]);
+                    UI.Get<TextBox>(panel, "txtTriggerTimes").Text = "40000";
+                    UI.Click(panel, "btnParmSetUp_Click");
+                    UI.Get<TextBox>(panel, "txtThreshold").Text = "40000";
+                    UI.Click(panel, "btnThresholdSet_Click");
+                    Common.DelayTimes(300);
+                    Assert.Equal(new short[] { 0, 0 }, new[] { link.Sensor.Regs[(int)Reg.CALSTATICTHRESHOLD], link.Sensor.Regs[(int)Reg.ZAXISCHIPTHRESHOLD] });
                     UI.Get<TextBox>(panel, "txtTriggerTimes").Text = "7";
                     UI.Click(panel, "btnParmSetUp_Click");
                     Assert.True(UI.WaitFor(() => link.Sensor.Regs[(int)Reg.CALSTATICTHRESHOLD] == 55 && link.Sensor.Regs[(int)Reg.CALTRIGGERTIMES] == 7));
@@ -94,6 +100,8 @@ namespace MiniIMU.Tests
                     Assert.Equal(6, UI.Get<ComboBox>(panel, "cmbRateWT31").SelectedIndex);
 
                     UI.Get<TextBox>(panel, "txtFilterParam").Text = "";
+                    UI.Click(panel, "btnFilterSetUp_Click");
+                    UI.Get<TextBox>(panel, "txtFilterParam").Text = "40000";
                     UI.Click(panel, "btnFilterSetUp_Click");
                     UI.Get<ComboBox>(panel, "cmbBaudWT31").SelectedIndex = 0;
                     Assert.True(UI.WaitFor(() => link.Sensor.Regs[(int)Reg.BAUD] == 2));
@@ -251,9 +259,17 @@ namespace MiniIMU.Tests
                     UI.Get<ComboBox>(develop, "cmbAgreement").SelectedIndex = 0;
 
                     string file = System.IO.Path.GetTempFileName();
-                    System.IO.File.WriteAllText(file, "[registerInFo]\nregister_0=SAVE\nregister_1=CALSW,x*2\n");
+                    System.IO.File.WriteAllText(file, "[SystemSetting]\nAgreement=2\n[ModbusSetting]\nWriteCommand=06\n[registerInFo]\nregister_0=SAVE\nregister_3=RRATE,x*2\n");
                     UI.Call(develop, "init", file);
-                    Assert.Equal(new[] { "SAVE", "CALSW" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                    Assert.Equal(new[] { "SAVE", "RRATE" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                    // Set names the register of the chosen row (3, not the row's place), and none when no row is chosen.
+                    UI.Get<TextBox>(develop, "txtValue").Text = "5";
+                    Assert.NotNull(UI.MessageOf(() => UI.Click(develop, "btnSetValue_Click")));
+                    UI.Get<ComboBox>(develop, "cmbRegister").SelectedIndex = 1;
+                    UI.Get<TextBox>(develop, "txtValue").Text = "5";
+                    UI.Click(develop, "btnSetValue_Click");
+                    Assert.True(UI.WaitFor(() => link.Sensor.Regs[(int)Reg.RRATE] == 5));
+                    Assert.Equal(0, link.Sensor.Regs[(int)Reg.CALSW]);
                     develop.Close();
                     main.Close();
                 }

@@ -30,7 +30,7 @@ namespace MiniIMU.Tests
         public void FramesAreFoundAcrossChunksAfterStrayBytesAndBadSumsAreDropped()
         {
             HidProcess hid = new HidProcess();
-            double[] datas = new double[255];
+            double[] datas = new double[256];
             List<byte[]> records, regs;
             byte[] angle = Frame(0x53, 100, -200, 300, 7);
             byte[] bad = Frame(0x51, 1, 2, 3, 4);
@@ -49,7 +49,7 @@ namespace MiniIMU.Tests
         public void ReadRepliesTakeTheOldestPendingStartAddress()
         {
             HidProcess hid = new HidProcess();
-            double[] datas = new double[255];
+            double[] datas = new double[256];
             List<byte[]> records, regs;
             Common.HidNameConn["/dev/b"] = new HidInfo("/dev/b");
             Common.HidNameConn["/dev/b"].StartRegAddrList.AddRange(new[] { (int)Reg.RRATE, (int)Reg.IICADDR });
@@ -140,6 +140,30 @@ namespace MiniIMU.Tests
                 Assert.Empty(Common.HidNameConn["/dev/d"].StartRegAddrList);
                 main.Close();
             });
+        }
+
+        [Fact]
+        public void MagneticCalibrationImprovesOnTheExtremesAndKeepsOneRangeOnlyInSphereMode()
+        {
+            // An ellipsoid about (100, -50, 30) with half-axes 600, 400 and 300, seen from 30 degrees below the horizon up.
+            List<double> x = new List<double>(), y = new List<double>(), z = new List<double>();
+            for (int a = 0; a < 360; a += 10)
+                for (int e = -30; e <= 90; e += 10)
+                {
+                    double ra = a * Math.PI / 180, re = e * Math.PI / 180;
+                    x.Add(100 + 600 * Math.Cos(re) * Math.Cos(ra));
+                    y.Add(-50 + 400 * Math.Cos(re) * Math.Sin(ra));
+                    z.Add(30 + 300 * Math.Sin(re));
+                }
+            foreach (bool fit in new[] { false, true })
+            {
+                CMagCali cali = new CMagCali(fit);
+                cali.Calculate(x.ToArray(), y.ToArray(), z.ToArray(), 0);
+                double extremes = cali.eMin;
+                cali.Calculate(x.ToArray(), y.ToArray(), z.ToArray(), 2000);
+                Assert.True(cali.eMin < extremes);
+                Assert.Equal(!fit, cali.hRange.Distinct().Count() == 1);
+            }
         }
 
         [Fact]

@@ -76,8 +76,7 @@ namespace MiniIMU.Other
 
         /// <summary>
         /// The first speed ever passed is kept in FirstBaudRate so the switch to Modbus polling
-        /// restarts from it. Each call adds DataReceived again, so repeated opens stack handlers on
-        /// the same port.
+        /// restarts from it. DataReceived is removed before it is added, so the port has one handler.
         /// </summary>
         public bool bOpenSerialPort(string PortName, int BaudRate, out string strErr)
         {
@@ -102,6 +101,7 @@ namespace MiniIMU.Other
                 this.com.Parity = Parity.None;
                 this.com.WriteTimeout = 6000;
                 this.com.ReadTimeout = 3000;
+                this.com.DataReceived -= DataReceived;
                 this.com.DataReceived += DataReceived;
                 com.Open();
 

@@ -442,10 +442,9 @@ namespace MiniIMU.Other
                 try
                 {
 
-                    // The register index is taken from the combo box position, which matches the
-                    // register number only when the settings file lists registers from 0 with no
-                    // gaps.
-                    WriteReg((byte)cmbRegister.SelectedIndex, short.Parse(txtValue.Text));
+                    // The combo box lists the rows in order; the register number is the chosen row's
+                    // first column. No choice, or a number past 255, throws and is shown below.
+                    WriteReg(byte.Parse(listViewData.Items[cmbRegister.SelectedIndex].Text), short.Parse(txtValue.Text));
                     //准备读回
                     Thread.Sleep(50);
 

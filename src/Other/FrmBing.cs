@@ -40,7 +40,7 @@ namespace MiniIMU.Other
             {
                 this.btnClose.Text = "Quit";
                 this.listVw1.Columns[0].Text = "";
-                this.listVw1.Columns[0].Text = "";
+                this.listVw1.Columns[1].Text = "";
             }
             // Cleared so that Quit, or closing without confirming, leaves no selection.
             Common.strReturnOK = "";

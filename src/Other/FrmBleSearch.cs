@@ -443,19 +443,21 @@ namespace MiniIMU.Other
                 {
                     retbuf = new byte[ihavebyte];
                     comSerialPort.Read(retbuf, 0, ihavebyte);
+                    // Success needs both the unbind above and this reply.
                     if (retbuf[0] == 0x4f && retbuf[1] == 0x4b)
                     {
                         lblStatu.Text = Common.get_Enlish("搜索设备成功！");
-                        bb = true;
                     }
                     else
                     {
                         lblStatu.Text = Common.get_Enlish("搜索设备失败！");
+                        bb = false;
                     }
                 }
                 else
                 {
                     lblStatu.Text = Common.get_Enlish("设为主机失败(无返回)！");
+                    bb = false;
                 }
             }
             this.Enabled = true;

@@ -20,8 +20,8 @@ namespace MiniIMU.Other
         {
             regStartAddr = 0;
             accBytes = new List<byte>();
-            // Indexed by register address.
-            datas = new double[255];
+            // Indexed by register address, 0 to 255.
+            datas = new double[256];
         }
     }
 }

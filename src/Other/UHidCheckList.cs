@@ -100,6 +100,7 @@ namespace MiniIMU.Other
             MiniIMU.Public.Common.strReturnOK = "";
             Other.FrmHidInfo frm = new Other.FrmHidInfo(tmpKeyArr[0], checkConn[tmpKeyArr[0]].Text);
             frm.ShowDialog(this);
+            frm.Dispose();
             frm = null;
             if (MiniIMU.Public.Common.strReturnOK != string.Empty)
             {
@@ -120,6 +121,7 @@ namespace MiniIMU.Other
             if (checkConn.ContainsKey(sKey))
             {
                 panel2.Controls.Remove(checkConn[sKey]);
+                checkConn[sKey].Dispose();
                 HidCheckKeyList.Remove(sKey);
                 checkConn.Remove(sKey);
                 // The remaining boxes are stacked again from the top, in list order.

@@ -28,9 +28,13 @@ namespace MiniIMU.Other
 
         public void UpdateReg(byte Addr, short sData)
         {
-            // 9600 is BAUD 2 and 115200 is BAUD 6; other values leave the box as it is.
+            // 9600 is BAUD 2 and 115200 is BAUD 6; other values leave the box as it is. A value the
+            // device reports is shown, not written back.
+            bool bWasReading = bReading;
+            bReading = true;
             if (Addr == (byte)Reg.BAUD && (sData == 2 || sData == 6))
                 cmbBaudJY61.SelectedIndex = sData == 2 ? 0 : 1;
+            bReading = bWasReading;
         }
 
         public int get_UserControlHeghit()

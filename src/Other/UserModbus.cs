@@ -34,10 +34,14 @@ namespace MiniIMU.Other
 
         public void UpdateReg(byte Addr, short sData)
         {
+            // A value the device reports is shown, not written back.
+            bool bWasReading = bReading;
+            bReading = true;
             if (Addr == (byte)Reg.IICADDR)
                 txtAddr.Text = sData.ToString("X2");
             else if (Addr == (byte)Reg.BAUD && (sData == 2 || sData == 6))
                 cmbBaudModbus.SelectedIndex = sData == 2 ? 0 : 1;
+            bReading = bWasReading;
         }
 
         public int get_UserControlHeghit()

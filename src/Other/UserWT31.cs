@@ -63,6 +63,9 @@ namespace MiniIMU.Other
 
         public void UpdateReg(byte Addr,short sData)
         {
+            // A value the device reports is shown, not written back.
+            bool bWasReading = bReading;
+            bReading = true;
             switch ((Reg)Addr)
             {
                 case Reg.BAUD:
@@ -81,6 +84,7 @@ namespace MiniIMU.Other
                 default:
                     break;
             }
+            bReading = bWasReading;
         }
 
         public int get_UserControlHeghit()
@@ -137,11 +141,11 @@ namespace MiniIMU.Other
 
         private void btnFilterSetUp_Click(object sender, EventArgs e)
         {
-            if (txtFilterParam.Text != string.Empty)
+            short sData;
+            if (short.TryParse(txtFilterParam.Text, out sData))
             {
-                // short.Parse throws on non-numeric text or on values outside -32768..32767; only
-                // empty text is skipped.
-                WriteReg((byte)(Reg.FILTERPARAM), short.Parse(txtFilterParam.Text));
+                // Empty or non-numeric text, or a value outside -32768..32767, is skipped.
+                WriteReg((byte)(Reg.FILTERPARAM), sData);
             }
         }
     }

@@ -43,6 +43,9 @@ namespace MiniIMU.Other
         
         public void UpdateReg(byte Addr, short sData)
         {
+            // A value the device reports is shown, not written back.
+            bool bWasRead = bolRead;
+            bolRead = true;
             if (Addr == (byte)Reg.RRATE)
                 if (sData >= 0 && sData < cmbWT101RRate.Items.Count)
                     cmbWT101RRate.SelectedIndex = sData;
@@ -58,8 +61,8 @@ namespace MiniIMU.Other
             else if (Addr == (byte)Reg.CALZAXISCHIP)
             {
                 System.Console.WriteLine("0x74=" + sData);
-                // Only 1 checks the box. Setting Checked raises CheckedChanged, which writes the
-                // value back unless bolRead is set.
+                // Only 1 checks the box. Setting Checked raises CheckedChanged, whose write bolRead
+                // holds back.
                 chkAutomatic_Calibration_of_Gyroscope.Checked = ((sData == 1) ? true : false);
                 // With automatic calibration on, the threshold box and button are enabled and
                 // groupBox1 is disabled; off reverses this.
@@ -75,6 +78,7 @@ namespace MiniIMU.Other
             {
                 txtStaticTh.Text = sData.ToString();
             }
+            bolRead = bWasRead;
         }
         
         public int get_UserControlHeghit()
@@ -153,22 +157,24 @@ namespace MiniIMU.Other
 
         private void btnThresholdSet_Click(object sender, EventArgs e)
         {
-            if (txtThreshold.Text != string.Empty)
+            short sData;
+            // Empty text, a value above 32767 or pasted non-digits is skipped.
+            if (short.TryParse(txtThreshold.Text, out sData))
             {
-                // short.Parse still throws above 32767 or on pasted non-digits.
-                WriteReg((byte)Reg.ZAXISCHIPTHRESHOLD, short.Parse(txtThreshold.Text));
+                WriteReg((byte)Reg.ZAXISCHIPTHRESHOLD, sData);
             }
         }
 
         private void btnParmSetUp_Click(object sender, EventArgs e)
         {
-            // Both fields must be filled, or neither register is written. The second write's
-            // status replaces the first.
-            if (txtTriggerTimes.Text != string.Empty && txtStaticTh.Text != string.Empty)
+            // Both fields must hold numbers up to 32767, or neither register is written. The second
+            // write's status replaces the first.
+            short sTimes, sThreshold;
+            if (short.TryParse(txtTriggerTimes.Text, out sTimes) && short.TryParse(txtStaticTh.Text, out sThreshold))
             {
-                WriteReg((byte)Reg.CALTRIGGERTIMES, short.Parse(txtTriggerTimes.Text));
+                WriteReg((byte)Reg.CALTRIGGERTIMES, sTimes);
                 Common.DelayTimes(200);
-                WriteReg((byte)Reg.CALSTATICTHRESHOLD, short.Parse(txtStaticTh.Text));
+                WriteReg((byte)Reg.CALSTATICTHRESHOLD, sThreshold);
             }
         }
 

@@ -70,7 +70,7 @@ namespace SensorStandIn
             {
                 string cmd = Encoding.ASCII.GetString(data).Trim();
                 Console.WriteLine("< " + cmd);
-                string reply = cmd == "AT" ? "OK" : cmd == "AT+BAUD8" ? "OK115200" : cmd.StartsWith("AT+ROLE=") ? "OK" : null;
+                string reply = cmd == "AT" ? "OK" : cmd == "AT+BAUD8" ? "OK115200" : cmd.StartsWith("AT+ROLE=") ? "OK+" + cmd.Substring(3) : null;
                 if (reply != null)
                     Send(Encoding.ASCII.GetBytes(reply));
                 return;
