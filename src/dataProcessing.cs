@@ -60,7 +60,7 @@ namespace MiniIMU
         {
             // The raw value is stored before the switch so a high-half case can read the low half
             // written by an earlier call.
-            sRegData[(byte)addr] = sData;
+            sRegData[addr] = sData;
 
             switch ((Reg)addr)
                 {
@@ -79,7 +79,7 @@ namespace MiniIMU
                         ChipTime[5] = (short)((sData >> 8) & 0xff);
                         break;
                     case Reg.MS:
-                        ChipTime[6] = (short)(sData);
+                        ChipTime[6] = sData;
                         // The timestamp string is built only when the millisecond register
                         // arrives, so it shows whatever date and time fields were stored before
                         // that.
@@ -176,8 +176,8 @@ namespace MiniIMU
                     case Reg.PressureH:
                         // BitConverter uses machine byte order, so on little-endian Windows the
                         // low register bytes followed by the high register bytes form one Int32.
-                        byte[] PressureL = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.PressureL)]);
-                        byte[] PressureH = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.PressureH)]);
+                        byte[] PressureL = BitConverter.GetBytes(sRegData[(byte)Reg.PressureL]);
+                        byte[] PressureH = BitConverter.GetBytes(sRegData[(byte)Reg.PressureH]);
                         byte[] PressureData = PressureL.Concat(PressureH).ToArray();
                         Pressure = BitConverter.ToInt32(PressureData, 0);
                         Pressure_str = Pressure.ToString("f0");
@@ -185,8 +185,8 @@ namespace MiniIMU
                     case Reg.HeightL:
                         break;
                     case Reg.HeightH:
-                        byte[] HeightL = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.HeightL)]);
-                        byte[] HeightH = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.HeightH)]);
+                        byte[] HeightL = BitConverter.GetBytes(sRegData[(byte)Reg.HeightL]);
+                        byte[] HeightH = BitConverter.GetBytes(sRegData[(byte)Reg.HeightH]);
                         byte[] HeightData = HeightL.Concat(HeightH).ToArray();
                         // Altitude is in hundredths, e.g. a combined value of 12345 gives 123.45.
                         Altitude = BitConverter.ToInt32(HeightData, 0) / 100.0;
@@ -195,8 +195,8 @@ namespace MiniIMU
                     case Reg.LonL:
                         break;
                     case Reg.LonH:
-                        byte[] LonL = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.LonL)]);
-                        byte[] LonH = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.LonH)]);
+                        byte[] LonL = BitConverter.GetBytes(sRegData[(byte)Reg.LonL]);
+                        byte[] LonH = BitConverter.GetBytes(sRegData[(byte)Reg.LonH]);
                         byte[] LonData = LonL.Concat(LonH).ToArray();
                         Longitude =BitConverter.ToInt32(LonData, 0);
                         // Integer division splits the value into whole degrees and a remainder in
@@ -207,8 +207,8 @@ namespace MiniIMU
                     case Reg.LatL:
                         break;
                     case Reg.LatH:
-                        byte[] LatL = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.LatL)]);
-                        byte[] LatH = BitConverter.GetBytes(sRegData[(byte)((byte)Reg.LatH)]);
+                        byte[] LatL = BitConverter.GetBytes(sRegData[(byte)Reg.LatL]);
+                        byte[] LatH = BitConverter.GetBytes(sRegData[(byte)Reg.LatH]);
                         byte[] LatData = LatL.Concat(LatH).ToArray();
                         Latitude = BitConverter.ToInt32(LatData, 0);
                         // This uses the same degrees-plus-minutes split as longitude; for a

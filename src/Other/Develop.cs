@@ -142,7 +142,7 @@ namespace MiniIMU.Other
                                     // The four values are read little-endian from offsets 2, 4, 6
                                     // and 8 and map to four consecutive registers from the
                                     // requested start.
-                                    UpdateReg((int) byteReadStartIndex, BitConverter.ToInt16(bf, 2));
+                                    UpdateReg(byteReadStartIndex, BitConverter.ToInt16(bf, 2));
                                     UpdateReg(byteReadStartIndex + 1, BitConverter.ToInt16(bf, 4));
                                     UpdateReg(byteReadStartIndex + 2, BitConverter.ToInt16(bf, 6));
                                     UpdateReg(byteReadStartIndex + 3, BitConverter.ToInt16(bf, 8));
@@ -150,7 +150,7 @@ namespace MiniIMU.Other
                             }
                             else
                             {
-                                UpdateReg((int)byteReadStartIndex, BitConverter.ToInt16(bf, 2));
+                                UpdateReg(byteReadStartIndex, BitConverter.ToInt16(bf, 2));
                                 UpdateReg(byteReadStartIndex + 1, BitConverter.ToInt16(bf, 4));
                                 UpdateReg(byteReadStartIndex + 2, BitConverter.ToInt16(bf, 6));
                                 UpdateReg(byteReadStartIndex + 3, BitConverter.ToInt16(bf, 8));

@@ -20,7 +20,7 @@ namespace MiniIMU.Other
         private bool bolFirst = false;
         private bool bolExit = false;
         private Thread TickThread;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private Label lblTipMsg;
         private PictureBox pictureBox1;
         private PictureBox pictureBox2;
@@ -69,7 +69,7 @@ namespace MiniIMU.Other
                 Common.Modul_No = ModulHexStr;
                 this.lblTipMsg.Text = Common.get_Enlish("成功搜索到设备!");
                 Console.WriteLine("PortName=" + PortName + ",BaudRate=" + BaudRate.ToString() + ",ModulType=" + ModulType.ToString() + ",ModulHexStr=" + ModulHexStr + ",,string strStatu=" + strStatu);
-                this.pictureBox2_Click((object)null, (EventArgs)null);
+                this.pictureBox2_Click(null, null);
             }
             else
             {
@@ -80,7 +80,7 @@ namespace MiniIMU.Other
                 this.lblTipMsg.Text = Common.get_Enlish("正在搜索设备，请稍后") + "".PadLeft(this.icount, '.');
                 // When Common.bolHid is set, the first failed result closes the dialog.
                 if (Common.bolHid)
-                    this.pictureBox2_Click((object)null, (EventArgs)null);
+                    this.pictureBox2_Click(null, null);
                 Application.DoEvents();
             }
         }
@@ -104,13 +104,13 @@ namespace MiniIMU.Other
                     if (this.CurDateTime.AddSeconds(35.0) < DateTime.Now)
                     {
                         this.bolExit = true;
-                        this.Invoke((Delegate)(MethodInvoker)(() => this.pictureBox2_Click((object)null, (EventArgs)null)));
+                        this.Invoke((MethodInvoker)(() => this.pictureBox2_Click(null, null)));
                         break;
                     }
-                    this.Invoke((Delegate)(MethodInvoker)(() => this.lblTipMsg.Text = Common.get_Enlish("自动检测失败，请手动打开！")));
+                    this.Invoke((MethodInvoker)(() => this.lblTipMsg.Text = Common.get_Enlish("自动检测失败，请手动打开！")));
                 }
                 else
-                    this.Invoke((Delegate)(MethodInvoker)(() =>
+                    this.Invoke((MethodInvoker)(() =>
                     {
                         // Only ports not already in DeviceList get a probe, so each port is opened
                         // once and a port plugged in later is picked up on the next tick.
@@ -119,7 +119,7 @@ namespace MiniIMU.Other
                             if (!this.DeviceList.ContainsKey(portName))
                             {
                                 this.DeviceList.Add(portName, new AutoCheckDevice());
-                                this.Controls.Add((Control)this.DeviceList[portName]);
+                                this.Controls.Add(this.DeviceList[portName]);
                                 this.DeviceList[portName].CheckResult += new AutoCheckDevice.CheckResultHandler(this.CheckResultHandler);
                                 // When Common.bolMode is false, the probe uses the model type
                                 // already stored in Common.
@@ -145,10 +145,10 @@ namespace MiniIMU.Other
             this.bolExit = true;
             try
             {
-                foreach (Control control in this.DeviceList.Values)
+                foreach (AutoCheckDevice device in this.DeviceList.Values)
                 {
-                    ((AutoCheckDevice)control).exit();
-                    this.Controls.Remove(control);
+                    device.exit();
+                    this.Controls.Remove(device);
                 }
             }
             catch (Exception ex)
@@ -194,14 +194,14 @@ namespace MiniIMU.Other
             this.lblTipMsg.Text = "label1";
             this.lblTipMsg.TextAlign = ContentAlignment.MiddleLeft;
             this.pictureBox2.Cursor = Cursors.Hand;
-            this.pictureBox2.Image = (Image)Resources.cancel;
+            this.pictureBox2.Image = Resources.cancel;
             this.pictureBox2.Location = new Point(342, 2);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new Size(20, 19);
             this.pictureBox2.TabIndex = 5;
             this.pictureBox2.TabStop = false;
             this.pictureBox2.Click += new EventHandler(this.pictureBox2_Click);
-            this.pictureBox1.Image = (Image)Resources._5_121204193Q8;
+            this.pictureBox1.Image = Resources._5_121204193Q8;
             this.pictureBox1.Location = new Point(12, 23);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(50, 50);
@@ -212,9 +212,9 @@ namespace MiniIMU.Other
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(byte.MaxValue, 128, 0);
             this.ClientSize = new Size(361, 79);
-            this.Controls.Add((Control)this.pictureBox2);
-            this.Controls.Add((Control)this.pictureBox1);
-            this.Controls.Add((Control)this.lblTipMsg);
+            this.Controls.Add(this.pictureBox2);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.lblTipMsg);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = nameof(FrmAotuCheck);
             this.ShowInTaskbar = false;

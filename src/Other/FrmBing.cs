@@ -7,7 +7,7 @@ namespace MiniIMU.Other
 {
     public class FrmBing : Form
     {
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private Panel panel1;
         private DoubleBufferListView listVw1;
         private ColumnHeader columnHeader1;
@@ -84,7 +84,7 @@ namespace MiniIMU.Other
             this.btnClose = new Button();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
-            this.panel1.Controls.Add((Control)this.listVw1);
+            this.panel1.Controls.Add(this.listVw1);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
@@ -127,9 +127,9 @@ namespace MiniIMU.Other
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(391, 390);
-            this.Controls.Add((Control)this.btnClose);
-            this.Controls.Add((Control)this.btnOK);
-            this.Controls.Add((Control)this.panel1);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.panel1);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 namespace MiniIMU.Other
 {
-	public class 	FrmComWrite	:	Form
+	public class FrmComWrite : Form
 	{
 		private UInputbox.UTextBox uTextBox1;
 
@@ -56,11 +56,11 @@ namespace MiniIMU.Other
 		private void FrmComWrite_Load(object sender, EventArgs e)
 		{
 			this.Icon = MiniIMU.Public.Common.MainIco;
-			uTextBox1.Init((byte)6, 0.0, 4294967295.0, "");
-			uTextBox2.Init((byte)6, 0.0, 4294967295.0, "");
-			uTextBox3.Init((byte)6, 0.0, 4294967295.0, "");
-			uTextBox4.Init((byte)6, 0.0, 4294967295.0, "");
-			uTextBox5.Init((byte)6, 0.0, 4294967295.0, "");
+			uTextBox1.Init(6, 0.0, 4294967295.0, "");
+			uTextBox2.Init(6, 0.0, 4294967295.0, "");
+			uTextBox3.Init(6, 0.0, 4294967295.0, "");
+			uTextBox4.Init(6, 0.0, 4294967295.0, "");
+			uTextBox5.Init(6, 0.0, 4294967295.0, "");
 		}
 
 		private void chk_CheckedChanged(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace MiniIMU.Other
 						text = text + value.ToString("x2") + " ";
 					}
 					text = text.Trim();
-					textBox.Init((byte)6, 0.0, 4294967295.0, "");
+					textBox.Init(6, 0.0, 4294967295.0, "");
 				}
 				else
 				{
@@ -98,7 +98,7 @@ namespace MiniIMU.Other
 						}
 						text = Encoding.Default.GetString(bytes.ToArray());
 					}
-					textBox.Init((byte)0, 0.0, 4294967295.0, "");
+					textBox.Init(0, 0.0, 4294967295.0, "");
 				}
 				textBox.TextEdit = text;
 			}
@@ -141,27 +141,27 @@ namespace MiniIMU.Other
 
 		private void uTextBox1_BtnClick(string txtVal)
 		{
-			WriteData(((CheckBox)this.Controls["chk1"]).Checked, txtVal + (chkRow1.Checked ? "\r\n" : ""));
+			WriteData(chk1.Checked, txtVal + (chkRow1.Checked ? "\r\n" : ""));
 		}
 
 		private void uTextBox2_BtnClick(string txtVal)
 		{
-			WriteData(((CheckBox)this.Controls["chk2"]).Checked, txtVal + (chkRow2.Checked ? "\r\n" : ""));
+			WriteData(chk2.Checked, txtVal + (chkRow2.Checked ? "\r\n" : ""));
 		}
 
 		private void uTextBox3_BtnClick(string txtVal)
 		{
-			WriteData(((CheckBox)this.Controls["chk3"]).Checked, txtVal + (chkRow3.Checked ? "\r\n" : ""));
+			WriteData(chk3.Checked, txtVal + (chkRow3.Checked ? "\r\n" : ""));
 		}
 
 		private void uTextBox4_BtnClick(string txtVal)
 		{
-			WriteData(((CheckBox)this.Controls["chk4"]).Checked, txtVal + (chkRow4.Checked ? "\r\n" : ""));
+			WriteData(chk4.Checked, txtVal + (chkRow4.Checked ? "\r\n" : ""));
 		}
 
 		private void uTextBox5_BtnClick(string txtVal)
 		{
-			WriteData(((CheckBox)this.Controls["chk5"]).Checked, txtVal + (chkRow5.Checked ? "\r\n" : ""));
+			WriteData(chk5.Checked, txtVal + (chkRow5.Checked ? "\r\n" : ""));
 		}
 
 		protected override void Dispose(bool disposing)
