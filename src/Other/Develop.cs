@@ -345,9 +345,8 @@ namespace MiniIMU.Other
 
             // The row name is "k" followed by the register number, so removing the first character
             // gives the register to read.
-            var ussss = ushort.Parse(listViewData.SelectedItems[0].Name.Substring(1));
-            byteReadStartIndex = ussss;
-            readcomReg(ussss);
+            byteReadStartIndex = ushort.Parse(listViewData.SelectedItems[0].Name.Substring(1));
+            readcomReg(byteReadStartIndex);
 
             // Blocks the UI thread briefly, giving the reply time to arrive before another click
             // is accepted.
@@ -505,7 +504,7 @@ namespace MiniIMU.Other
                         // d is roughly the time in milliseconds to send one byte, taking 10 bits
                         // per byte. Example: at 9600 baud, d ≈ 1.04, and with 4 registers the
                         // interval is ceil(1.04 × 20) + 20 = 41 ms.
-                        double d = (1d * 10000) / Common.comProtocol.GetBaudRate();
+                        double d = 10000.0 / Common.comProtocol.GetBaudRate();
                         timerRead.Interval = (int)Math.Ceiling(d * (8 + ReadRegisterCount + 5 + 3)) + 20;
                         timerRead.Enabled = true;
                         btnSetValue.Enabled = false;

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO.Ports;
-using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -238,8 +237,7 @@ namespace MiniIMU.Other
                 iCheckStatu = 100;
                 bool flags = true;
                 // All flags true means every probe thread has returned.
-                bool[] vv = comKeyArr.Values.ToArray();
-                foreach (bool v in vv)
+                foreach (bool v in comKeyArr.Values)
                 {
                     if (!v)
                     {
@@ -268,7 +266,7 @@ namespace MiniIMU.Other
                     else
                     {
                         lblStatu.Text = Common.get_Enlish("未能搜索到设备!");
-                        if (connenctSensorFlag && connenctSensorFlag)
+                        if (connenctSensorFlag)
                         {
                             lblStatu.Text = Common.get_Enlish("已经连接到传感器设备，不能进行设置，请断开连接设备的电源!");
                             this.Close();
@@ -296,7 +294,7 @@ namespace MiniIMU.Other
                 {
                     iCheckStatu = 100;
                     timer1.Stop();
-                    if (connenctSensorFlag && connenctSensorFlag)
+                    if (connenctSensorFlag)
                     {
                         lblStatu.Text = Common.get_Enlish("已经连接到传感器，不能进行设置，请断开传感器的电源后重试!");
                         Close();
@@ -367,7 +365,7 @@ namespace MiniIMU.Other
         {
             this.Enabled = false;
             bool bb = true;
-            byte[] sendCmds; ;
+            byte[] sendCmds;
             int ihavebyte;
             byte[] retbuf;
             /////////////////////////////

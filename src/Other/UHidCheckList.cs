@@ -101,7 +101,6 @@ namespace MiniIMU.Other
             Other.FrmHidInfo frm = new Other.FrmHidInfo(tmpKeyArr[0], checkConn[tmpKeyArr[0]].Text);
             frm.ShowDialog(this);
             frm.Dispose();
-            frm = null;
             if (MiniIMU.Public.Common.strReturnOK != string.Empty)
             {
                 checkConn[tmpKeyArr[0]].Text = MiniIMU.Public.Common.strReturnOK;
@@ -182,7 +181,7 @@ namespace MiniIMU.Other
             }
 
             // True when no box is checked, including when the list is empty.
-            MiniIMU.Public.Common.BolCloseHidDevice = iCount == 0 ? true : false;
+            MiniIMU.Public.Common.BolCloseHidDevice = iCount == 0;
 
             return iCount;
         }

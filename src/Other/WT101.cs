@@ -63,7 +63,7 @@ namespace MiniIMU.Other
                 System.Console.WriteLine("0x74=" + sData);
                 // Only 1 checks the box. Setting Checked raises CheckedChanged, whose write bolRead
                 // holds back.
-                chkAutomatic_Calibration_of_Gyroscope.Checked = ((sData == 1) ? true : false);
+                chkAutomatic_Calibration_of_Gyroscope.Checked = sData == 1;
                 // With automatic calibration on, the threshold box and button are enabled and
                 // groupBox1 is disabled; off reverses this.
                 groupBox1.Enabled = !chkAutomatic_Calibration_of_Gyroscope.Checked;
