@@ -106,9 +106,9 @@ namespace MiniIMU
                 sc[1] = 1;
                 sc[2] = 1;
                 // Degrees are converted to radians, e.g. 90 gives about 1.5708.
-                a[0] = Roll * 3.141592653589793 / 180;
-                a[1] = Pitch * 3.141592653589793 / 180;
-                a[2] = Yaw * 3.141592653589793 / 180;
+                a[0] = Roll * Math.PI / 180;
+                a[1] = Pitch * Math.PI / 180;
+                a[2] = Yaw * Math.PI / 180;
                 EularXYZToQuaternion(a, rot);
                 BitConverter.GetBytes(px[0]).CopyTo(byIndex, byteTemp); byteTemp += 8;
                 BitConverter.GetBytes(px[1]).CopyTo(byIndex, byteTemp); byteTemp += 8;

@@ -60,17 +60,17 @@ namespace MiniIMU
                 this.dvRegView.Rows[index].Cells[3].Value = "0";
 
             }
-            // These indexes assume Reg has at least 99 names; fewer makes this throw.
-            this.dvRegView.Rows[89].Cells[2].Value = "1";
-            this.dvRegView.Rows[90].Cells[2].Value = "0.00549";
-            this.dvRegView.Rows[91].Cells[2].Value = "0.00549";
-            this.dvRegView.Rows[92].Cells[2].Value = "1";
-            this.dvRegView.Rows[93].Cells[2].Value = "1";
-            this.dvRegView.Rows[94].Cells[2].Value = "0.00549";
-            this.dvRegView.Rows[95].Cells[2].Value = "0.00549";
-            this.dvRegView.Rows[96].Cells[2].Value = "1";
-            this.dvRegView.Rows[97].Cells[2].Value = "1";
-            this.dvRegView.Rows[98].Cells[2].Value = "1";
+            // Rows are indexed by register address; the angle limits count 0.00549 degrees.
+            this.dvRegView.Rows[(int)Reg.DELAYT].Cells[2].Value = "1";
+            this.dvRegView.Rows[(int)Reg.XMIN].Cells[2].Value = "0.00549";
+            this.dvRegView.Rows[(int)Reg.XMAX].Cells[2].Value = "0.00549";
+            this.dvRegView.Rows[(int)Reg.BATVAL].Cells[2].Value = "1";
+            this.dvRegView.Rows[(int)Reg.ALARMPIN].Cells[2].Value = "1";
+            this.dvRegView.Rows[(int)Reg.YMIN].Cells[2].Value = "0.00549";
+            this.dvRegView.Rows[(int)Reg.YMAX].Cells[2].Value = "0.00549";
+            this.dvRegView.Rows[(int)Reg.GYROZSCALE].Cells[2].Value = "1";
+            this.dvRegView.Rows[(int)Reg.GYROCALITHR].Cells[2].Value = "1";
+            this.dvRegView.Rows[(int)Reg.ALARMLEVEL].Cells[2].Value = "1";
 
         }
 

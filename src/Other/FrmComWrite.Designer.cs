@@ -56,11 +56,11 @@ namespace MiniIMU.Other
 		private void FrmComWrite_Load(object sender, EventArgs e)
 		{
 			this.Icon = MiniIMU.Public.Common.MainIco;
-			uTextBox1.Init(6, 0.0, 4294967295.0, "");
-			uTextBox2.Init(6, 0.0, 4294967295.0, "");
-			uTextBox3.Init(6, 0.0, 4294967295.0, "");
-			uTextBox4.Init(6, 0.0, 4294967295.0, "");
-			uTextBox5.Init(6, 0.0, 4294967295.0, "");
+			uTextBox1.Init(6, 0.0, uint.MaxValue, "");
+			uTextBox2.Init(6, 0.0, uint.MaxValue, "");
+			uTextBox3.Init(6, 0.0, uint.MaxValue, "");
+			uTextBox4.Init(6, 0.0, uint.MaxValue, "");
+			uTextBox5.Init(6, 0.0, uint.MaxValue, "");
 		}
 
 		private void chk_CheckedChanged(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace MiniIMU.Other
 						text = text + value.ToString("x2") + " ";
 					}
 					text = text.Trim();
-					textBox.Init(6, 0.0, 4294967295.0, "");
+					textBox.Init(6, 0.0, uint.MaxValue, "");
 				}
 				else
 				{
@@ -98,7 +98,7 @@ namespace MiniIMU.Other
 						}
 						text = Encoding.Default.GetString(bytes.ToArray());
 					}
-					textBox.Init(0, 0.0, 4294967295.0, "");
+					textBox.Init(0, 0.0, uint.MaxValue, "");
 				}
 				textBox.TextEdit = text;
 			}

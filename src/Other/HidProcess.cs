@@ -175,38 +175,38 @@ namespace MiniIMU.Other
             switch (byteTemp[1])
             {
                 case 0x50:
-                    regAddr.Add(0X30); regAddr.Add(0X31); regAddr.Add(0X32); regAddr.Add(0X33);
+                    regAddr.Add((byte)Reg.YYMM); regAddr.Add((byte)Reg.DDHH); regAddr.Add((byte)Reg.MMSS); regAddr.Add((byte)Reg.MS);
                     break;
                 case 0x51:
-                    regAddr.Add(0X34); regAddr.Add(0X35); regAddr.Add(0X36); regAddr.Add(0X40);
+                    regAddr.Add((byte)Reg.AX); regAddr.Add((byte)Reg.AY); regAddr.Add((byte)Reg.AZ); regAddr.Add((byte)Reg.TEMP);
                     break;
                 case 0x52:
-                    regAddr.Add(0X37); regAddr.Add(0X38); regAddr.Add(0X39); regAddr.Add(0X8d);
+                    regAddr.Add((byte)Reg.GX); regAddr.Add((byte)Reg.GY); regAddr.Add((byte)Reg.GZ); regAddr.Add(0X8d);
                     break;
                 case 0x53:
-                    regAddr.Add(0X3d); regAddr.Add(0X3e); regAddr.Add(0X3f); regAddr.Add(0X2e);
+                    regAddr.Add((byte)Reg.Roll); regAddr.Add((byte)Reg.Pitch); regAddr.Add((byte)Reg.Yaw); regAddr.Add((byte)Reg.VERSION);
                     break;
                 case 0x54:
                     // Type 0x54 carries only three values, so the fourth word is not stored.
-                    regAddr.Add(0X3a); regAddr.Add(0X3b); regAddr.Add(0X3c);
+                    regAddr.Add((byte)Reg.HX); regAddr.Add((byte)Reg.HY); regAddr.Add((byte)Reg.HZ);
                     break;
                 case 0x55:
-                    regAddr.Add(0X41); regAddr.Add(0X42); regAddr.Add(0X43); regAddr.Add(0X44);
+                    regAddr.Add((byte)Reg.D0Status); regAddr.Add((byte)Reg.D1Status); regAddr.Add((byte)Reg.D2Status); regAddr.Add((byte)Reg.D3Status);
                     break;
                 case 0x56:
-                    regAddr.Add(0x45); regAddr.Add(0x46); regAddr.Add(0x47); regAddr.Add(0x48);
+                    regAddr.Add((byte)Reg.PressureL); regAddr.Add((byte)Reg.PressureH); regAddr.Add((byte)Reg.HeightL); regAddr.Add((byte)Reg.HeightH);
                     break;
                 case 0x57:
-                    regAddr.Add(0x49); regAddr.Add(0x4A); regAddr.Add(0x4B); regAddr.Add(0x4C);
+                    regAddr.Add((byte)Reg.LonL); regAddr.Add((byte)Reg.LonH); regAddr.Add((byte)Reg.LatL); regAddr.Add((byte)Reg.LatH);
                     break;
                 case 0x58:
-                    regAddr.Add(0x4D); regAddr.Add(0x4E); regAddr.Add(0x4F); regAddr.Add(0x50);
+                    regAddr.Add((byte)Reg.GPSHeight); regAddr.Add((byte)Reg.GPSYAW); regAddr.Add((byte)Reg.GPSVL); regAddr.Add((byte)Reg.GPSVH);
                     break;
                 case 0x59:
-                    regAddr.Add(0x51); regAddr.Add(0x52); regAddr.Add(0x53); regAddr.Add(0x54);
+                    regAddr.Add((byte)Reg.q0); regAddr.Add((byte)Reg.q1); regAddr.Add((byte)Reg.q2); regAddr.Add((byte)Reg.q3);
                     break;
                 case 0x5A:
-                    regAddr.Add(0x55); regAddr.Add(0x56); regAddr.Add(0x57); regAddr.Add(0x58);
+                    regAddr.Add((byte)Reg.SVNUM); regAddr.Add((byte)Reg.PDOP); regAddr.Add((byte)Reg.HDOP); regAddr.Add((byte)Reg.VDOP);
                     break;
                 case 0x5F:
                     // A 0x5F reply takes the oldest pending start address and removes it from the

@@ -110,23 +110,23 @@ namespace MiniIMU.Other
 
         private void btnAccCalibrate_Click(object sender, EventArgs e)
         {
-            WriteReg(1, 1);
+            WriteReg((byte)Reg.CALSW, 1);
         }
 
         bool bReading = false;
         private void cmbBaudWT31_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Blank text skips the write. With two entries, index 0 writes 2 to register 4 and any
-            // other index writes 6.
+            // Blank text skips the write. With two entries, index 0 writes 2 to BAUD and any other
+            // index writes 6.
             if (cmbBaudWT31.Text.Trim() != string.Empty)
             {
                 if (cmbBaudWT31.SelectedIndex == 0)
                 {
-                    WriteReg(4, 2);
+                    WriteReg((byte)Reg.BAUD, 2);
                 }
                 else
                 {
-                    WriteReg(4, 6);
+                    WriteReg((byte)Reg.BAUD, 6);
                 }
             }
         }

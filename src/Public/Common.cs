@@ -159,7 +159,7 @@ namespace MiniIMU.Public
             HidNameConn[sDeviceNo].StartRegAddrList.Add(addr);
             if (IsModbus(ModulType))
                 return Send(clsModbus.get_ModbusReadReg(ModbusAddr(), addr, 4, 0x03));
-            return Send(new byte[] { 0xff, 0xaa, 0x27, addr, 0 });
+            return Send(new byte[] { 0xff, 0xaa, (byte)Reg.READADDR, addr, 0 });
         }
 
         public static void ReadConfig(ushort[] addrs, string sDeviceNo)
