@@ -106,7 +106,7 @@ namespace MiniIMU.Other
             }
             curParity = 0;
             int curbaudIndex = -1;
-            int iphy = 0;
+            int iParity = 0;
             byte[] sendTestCmds = Encoding.Default.GetBytes("AT");
             int Delaytimes = 1000;//每次等待延时
             DateTime tempTime1 = DateTime.Now;
@@ -132,7 +132,7 @@ namespace MiniIMU.Other
                             curPort = comSerialPort1.PortName;
                             // 0 None, 1 Even, 2 Odd; timer1_Tick and comSerialPort use the same
                             // mapping.
-                            curParity = iphy;
+                            curParity = iParity;
                             bolCheckOK = true;
                             Console.WriteLine("找到={0},{1}", curPort, curBaud);
                             break;//找到了
@@ -147,11 +147,11 @@ namespace MiniIMU.Other
                         {
                             // After the last rate, move from None to Even to Odd and restart the
                             // list; after Odd the search gives up.
-                            iphy++;
-                            if (iphy < 3)
+                            iParity++;
+                            if (iParity < 3)
                             {
                                 curbaudIndex = 0;
-                                comSerialPort1.Parity = iphy == 1 ? Parity.Even : Parity.Odd;
+                                comSerialPort1.Parity = iParity == 1 ? Parity.Even : Parity.Odd;
                             }
                             else
                             {
@@ -379,7 +379,7 @@ namespace MiniIMU.Other
                 lblStatu.Text = Common.get_Enlish("正在修改蓝牙串口通讯波特率") + "...";
                 Common.DelayTimes(1000);
                 ihavebyte = comSerialPort.BytesToRead;
-                // Four bytes or fewer count as no reply.
+                // Three bytes or fewer count as no reply.
                 if (ihavebyte > 3)
                 {
                     retbuf = new byte[ihavebyte];
